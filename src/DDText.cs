@@ -49,6 +49,7 @@ namespace Localization
 
                 string Filename = "local.txt";
 
+                Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
                 Encoding enc = Encoding.GetEncoding(1252);
 
                 // The folder path is joined to the file name by plain concatenation, so it needs
